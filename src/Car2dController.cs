@@ -42,12 +42,12 @@ public class Car2dController : MonoBehaviour
         // per physics step.
         if (Input.GetAxis("Horizontal") > 0) 
         {
-            transform.Rotate(0f, 0f, gameObject.transform.localRotation.z - turnspeed);
+            transform.Rotate(0f, 0f, -turnspeed);
         }
 
         if (Input.GetAxis("Horizontal") < 0)
         {
-            transform.Rotate(0f, 0f, gameObject.transform.localRotation.z + turnspeed);
+            transform.Rotate(0f, 0f, turnspeed);
         }
 
     }
