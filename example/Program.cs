@@ -10,6 +10,7 @@ string Show(Vector3 v) => $"({v.x:0.##}, {v.y:0.##}, {v.z:0.##})";
 
 Input.SetAxis("Vertical", Argument(0, 1));
 Input.SetAxis("Horizontal", Argument(1, 0.5f));
+float steps = Argument(2, 100);
 
 var player = new GameObject("Player") { tag = "Player" };
 player.AddComponent<Rigidbody2D>();
@@ -43,7 +44,7 @@ void Send(string message)
 }
 
 Send("Start");
-for (int step = 0; step < Argument(2, 100); step++)
+for (int step = 0; step < steps; step++)
 {
     Send("FixedUpdate");
     Physics2D.Simulate(Time.deltaTime);
