@@ -49,7 +49,7 @@ public class car : MonoBehaviour
         // we must rotate this 90 degrees left or right depending on the direction
         // we are turning in
 
-        Vector2 localRight = new Vector2(0.0f, 0.5f);
+        Vector2 localUp = new Vector2(0.0f, 0.5f);
 
         float dir = 90;
 
@@ -67,7 +67,7 @@ public class car : MonoBehaviour
 
 
         // Rotate the vector 90 degrees in the correct direction
-        Vector2 sidewaysVelocity = Quaternion.AngleAxis(dir, Vector3.forward) * localRight;
+        Vector2 sidewaysVelocity = Quaternion.AngleAxis(dir, Vector3.forward) * localUp;
 
         // Draw the vector on the screen
         Debug.DrawLine(rb.position, rb.GetRelativePoint(sidewaysVelocity), Color.green);
