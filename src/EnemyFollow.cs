@@ -18,7 +18,7 @@ public class EnemyFollow : MonoBehaviour
     void Start()
     {
         // An object tagged Player must exist at Start, or this throws.
-        target = (GameObject.FindGameObjectWithTag("Player")).GetComponent<Transform>();
+        target = GameObject.FindGameObjectWithTag("Player").GetComponent<Transform>();
 
         rb = GetComponent<Rigidbody2D>();
     }
